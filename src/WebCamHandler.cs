@@ -76,6 +76,13 @@ public class WebCamHandler : MonoBehaviour
 
 	void IOSFix ()
 	{
+		// On iOS the camera image comes out upside down, so the view is flipped vertically.
+		if(iosFix)
+		{
+			Vector3 scale = transform.localScale;
+			scale.y = -scale.y;
+			transform.localScale = scale;
+		}
 	}
 	
 }//class
