@@ -1,5 +1,6 @@
 // The start: plays the engine's part. It builds the game's scene, delivers Awake, Start and Update, and NGUI's
-// OnPress, OnDrag and OnClick as a player's touches would, and writes out what the scripts did.
+// OnPress, OnDrag and OnClick as a player's touches would, answers the camera's permission request as the player,
+// and writes out what the scripts did.
 using System;
 using UnityEngine;
 
@@ -68,6 +69,9 @@ class Program
 		scene.Send("Start");
 		Show(scene, "started");
 
+		Application.AnswerUserAuthorization(true);
+		Show(scene, "allowed the camera");
+
 		Input.mousePosition = new Vector3(160, 120, 0);
 		scene.iceCream.gameObject.SendMessage("OnPress", true);
 		Show(scene, "pressed the ice cream");
@@ -95,6 +99,6 @@ class Program
 	{
 		Console.WriteLine("{0}: eat loop plays {1}, ice cream scale {2:0.##}, camera view plays {3}, level {4}",
 			step, scene.player.loopSoundSource.isPlaying, scene.iceCream.iceCream.localScale.x,
-			((WebCamTexture)scene.view.mainTexture).isPlaying, Application.loadedLevelName ?? "none");
+			scene.view.mainTexture is WebCamTexture { isPlaying: true }, Application.loadedLevelName ?? "none");
 	}
 }

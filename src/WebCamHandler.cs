@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class WebCamHandler : MonoBehaviour
@@ -32,11 +33,11 @@ public class WebCamHandler : MonoBehaviour
 	
 	private Quaternion baseRotation;
 
-	void Start ()
+	IEnumerator Start ()
 	{
-		// Permission is read right after the request without waiting. If it is false, the camera
+		// Permission is read once the user has answered the request. If it is refused, the camera
 		// stays off for this scene.
-		Application.RequestUserAuthorization(UserAuthorization.WebCam);
+		yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);
 
 		if (Application.HasUserAuthorization(UserAuthorization.WebCam))
 		{

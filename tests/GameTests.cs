@@ -13,6 +13,7 @@ public class GameTests
 		Scene scene = new Scene();
 		scene.Send("Awake");
 		scene.Send("Start");
+		Application.AnswerUserAuthorization(true);
 		return scene;
 	}
 
@@ -171,9 +172,13 @@ public class GameTests
 	}
 
 	[Fact]
-	public void CameraViewPlaysTheFirstDeviceAndIosFixFlipsIt ()
+	public void CameraViewPlaysTheFirstDeviceOnceAllowedAndIosFixFlipsIt ()
 	{
-		Scene scene = Started();
+		Scene scene = new Scene();
+		scene.Send("Awake");
+		scene.Send("Start");
+		Assert.Null(scene.view.mainTexture);
+		Application.AnswerUserAuthorization(true);
 		WebCamTexture view = (WebCamTexture)scene.view.mainTexture;
 		Assert.Same(view, scene.view.material.mainTexture);
 		Assert.Equal(WebCamTexture.devices[0].name, view.deviceName);

@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine: only the types and members that src/ and the start call.
-// No rendering, no audio output, no physics engine; whoever plays the engine's part sets Time and Input.
+// No rendering, no audio output, no physics engine; whoever plays the engine's part sets Time and Input
+// and answers permission requests.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -51,14 +53,28 @@ namespace UnityEngine
 		}
 
 		// Calls the method, private or public, on each component: how the engine delivers Awake, Start and Update.
+		// A method that returns an IEnumerator runs as a coroutine.
 		public void SendMessage (string methodName, object value = null)
 		{
 			foreach (Component component in components.ToArray())
 			{
 				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (method != null)
+				if (method != null && method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null) is IEnumerator routine)
 				{
-					method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null);
+					Run(routine);
+				}
+			}
+		}
+
+		// Runs the coroutine up to a yield on an AsyncOperation that isn't done, and goes on once it is.
+		static void Run (IEnumerator routine)
+		{
+			while (routine.MoveNext())
+			{
+				if (routine.Current is AsyncOperation operation && !operation.isDone)
+				{
+					operation.completed += done => Run(routine);
+					return;
 				}
 			}
 		}
@@ -235,10 +251,24 @@ namespace UnityEngine
 		WebCam = 1,
 	}
 
+	public class AsyncOperation
+	{
+		public bool isDone { get; private set; }
+		public event Action<AsyncOperation> completed;
+
+		internal void Complete ()
+		{
+			isDone = true;
+			completed?.Invoke(this);
+		}
+	}
+
 	public static class Application
 	{
 		public static string loadedLevelName;
 		static HashSet<UserAuthorization> granted = new HashSet<UserAuthorization>();
+		static HashSet<UserAuthorization> asked = new HashSet<UserAuthorization>();
+		static List<AsyncOperation> requests = new List<AsyncOperation>();
 
 		// No scenes exist here: the level's name is only recorded and written out.
 		public static void LoadLevel (string name)
@@ -247,10 +277,30 @@ namespace UnityEngine
 			Console.WriteLine("Level loaded: " + name);
 		}
 
-		// The stand-in's user grants whatever is asked.
-		public static void RequestUserAuthorization (UserAuthorization mode)
+		// The stand-in's user is asked each time: the request stays pending, and unauthorized, until they answer.
+		public static AsyncOperation RequestUserAuthorization (UserAuthorization mode)
 		{
-			granted.Add(mode);
+			granted.Remove(mode);
+			asked.Add(mode);
+			AsyncOperation request = new AsyncOperation();
+			requests.Add(request);
+			return request;
+		}
+
+		// Whoever plays the user allows or denies all that was asked.
+		public static void AnswerUserAuthorization (bool allow)
+		{
+			if (allow)
+			{
+				granted.UnionWith(asked);
+			}
+			asked.Clear();
+			AsyncOperation[] answered = requests.ToArray();
+			requests.Clear();
+			foreach (AsyncOperation request in answered)
+			{
+				request.Complete();
+			}
 		}
 
 		public static bool HasUserAuthorization (UserAuthorization mode)
