@@ -267,8 +267,7 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName;
 		static HashSet<UserAuthorization> granted = new HashSet<UserAuthorization>();
-		static HashSet<UserAuthorization> asked = new HashSet<UserAuthorization>();
-		static List<AsyncOperation> requests = new List<AsyncOperation>();
+		static List<(UserAuthorization mode, AsyncOperation request)> pending = new List<(UserAuthorization, AsyncOperation)>();
 
 		// No scenes exist here: the level's name is only recorded and written out.
 		public static void LoadLevel (string name)
@@ -281,24 +280,22 @@ namespace UnityEngine
 		public static AsyncOperation RequestUserAuthorization (UserAuthorization mode)
 		{
 			granted.Remove(mode);
-			asked.Add(mode);
 			AsyncOperation request = new AsyncOperation();
-			requests.Add(request);
+			pending.Add((mode, request));
 			return request;
 		}
 
 		// Whoever plays the user allows or denies all that was asked.
 		public static void AnswerUserAuthorization (bool allow)
 		{
-			if (allow)
+			(UserAuthorization mode, AsyncOperation request)[] answered = pending.ToArray();
+			pending.Clear();
+			foreach ((UserAuthorization mode, AsyncOperation request) in answered)
 			{
-				granted.UnionWith(asked);
-			}
-			asked.Clear();
-			AsyncOperation[] answered = requests.ToArray();
-			requests.Clear();
-			foreach (AsyncOperation request in answered)
-			{
+				if (allow)
+				{
+					granted.Add(mode);
+				}
 				request.Complete();
 			}
 		}
