@@ -59,7 +59,7 @@ public class BestSoundPlayer : MonoBehaviour
 		{
 			foreach (Object obj in clips) //берем все файлы звуков и грузим в наш словарик
 			{
-				AudioClip clip = (AudioClip)obj as AudioClip;
+				AudioClip clip = (AudioClip)obj;
 				// Every asset in Resources/Sounds must be an AudioClip with a unique name, or the
 				// cast or Add throws.
 				sounds.Add(clip.name, clip);
