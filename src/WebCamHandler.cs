@@ -47,8 +47,8 @@ public class WebCamHandler : MonoBehaviour
 			
 			// Width, height and 24 fps are requests; the device may deliver a different size.
 			wct = new WebCamTexture(deviceName, requestWidth, requestHeight, 24);			
-			texture.mainTexture = (Texture)wct;
-			texture.material.mainTexture = (Texture)wct;
+			texture.mainTexture = wct;
+			texture.material.mainTexture = wct;
 			
 			baseRotation = transform.rotation;
 			
